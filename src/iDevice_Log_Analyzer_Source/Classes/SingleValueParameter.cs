@@ -1,0 +1,9 @@
+internal class SingleValueParameter<T>
+{
+    public SingleValueParameter(T value)
+    {
+        Value = value;
+    }
+
+    public T Value { get; }
+}
