@@ -25,6 +25,8 @@ internal class PanicDefinitionQuery
 
             using IDbConnection connection = CreateConnection(ToConnectionString(builder));
 
+            // Needles are stored as RSA ciphertext and decrypted only by PanicDefinitionDecryptor, so SQL cannot match them:
+            // every definition is read, and the caller matches the decrypted needles against the panic string.
             return connection.Query<PanicDefinition>("SELECT * FROM PanicDefinition", new SingleValueParameter<string>(needle)).ToList();
         }
         catch
