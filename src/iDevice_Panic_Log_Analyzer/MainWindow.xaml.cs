@@ -14,7 +14,7 @@ using Newtonsoft.Json;
 
 public partial class MainWindow : Window
 {
-    private readonly string dataFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AppStrings.SenaryKey);
+    private readonly string dataFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AppStrings.DataFolder);
     private DeviceSession session;
 
     public MainWindow()
@@ -58,7 +58,7 @@ public partial class MainWindow : Window
         try
         {
             using WebClient client = new();
-            string[] lines = (await client.DownloadStringTaskAsync(AppStrings.PrimaryKey)).Split('\n').Select(line => line.Trim()).ToArray();
+            string[] lines = (await client.DownloadStringTaskAsync(AppStrings.UpdatesFileUrl)).Split('\n').Select(line => line.Trim()).ToArray();
             if (new Version(lines[0]) <= Assembly.GetExecutingAssembly().GetName().Version)
             {
                 return;
@@ -66,7 +66,7 @@ public partial class MainWindow : Window
             string installer = Path.Combine(dataFolder, lines[1]);
             try
             {
-                await client.DownloadFileTaskAsync(AppStrings.SecondaryKey + "/" + lines[1], installer);
+                await client.DownloadFileTaskAsync(AppStrings.UpdatesUrl + "/" + lines[1], installer);
             }
             catch
             {
