@@ -74,17 +74,16 @@ internal class DeviceSession
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public void SubscribeEvents()
 	{
-		iDeviceError iDeviceError = default(iDeviceError);
 		if (deviceApi == null)
 		{
 			throw CreateException(Module.ay<string>(117943111));
 		}
 		if (!subscribed)
 		{
-			iDeviceError = SubscribeDeviceEvent(deviceApi, EventCallback, IntPtr.Zero);
-			if (iDeviceError != 0)
+			iDeviceError error = SubscribeDeviceEvent(deviceApi, EventCallback, IntPtr.Zero);
+			if (error != iDeviceError.Success)
 			{
-				throw CreateException(FormatMessage(Module.aw<string>(-1849096526), iDeviceError));
+				throw CreateException(FormatMessage(Module.aw<string>(-1849096526), error));
 			}
 			subscribed = true;
 		}
@@ -97,17 +96,16 @@ internal class DeviceSession
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public void UnsubscribeEvents()
 	{
-		iDeviceError iDeviceError = default(iDeviceError);
 		if (deviceApi == null)
 		{
 			throw CreateException(Module.ay<string>(117943111));
 		}
 		if (subscribed)
 		{
-			iDeviceError = UnsubscribeDeviceEvent(deviceApi);
-			if (iDeviceError != 0)
+			iDeviceError error = UnsubscribeDeviceEvent(deviceApi);
+			if (error != iDeviceError.Success)
 			{
-				throw CreateException(FormatMessage(Module.ay<string>(1990794841), iDeviceError));
+				throw CreateException(FormatMessage(Module.ay<string>(1990794841), error));
 			}
 			subscribed = false;
 		}
@@ -121,16 +119,15 @@ internal class DeviceSession
 	public int GetDeviceCount()
 	{
 		int result = default(int);
-		iDeviceError iDeviceError = default(iDeviceError);
 		ReadOnlyCollection<string> collection = default(ReadOnlyCollection<string>);
 		if (deviceApi == null)
 		{
 			throw CreateException(Module.ax<string>(2130926484));
 		}
-		iDeviceError = GetDeviceList(deviceApi, ref collection, ref result);
-		if (iDeviceError != 0)
+		iDeviceError error = GetDeviceList(deviceApi, ref collection, ref result);
+		if (error != iDeviceError.Success)
 		{
-			throw CreateException(FormatMessage(Module.ax<string>(-1169184002), iDeviceError));
+			throw CreateException(FormatMessage(Module.ax<string>(-1169184002), error));
 		}
 		return result;
 	}
@@ -138,15 +135,14 @@ internal class DeviceSession
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public void OpenDevice(string udid)
 	{
-		iDeviceError iDeviceError = default(iDeviceError);
 		if (deviceApi == null)
 		{
 			throw CreateException(Module.az<string>(2048291264));
 		}
-		iDeviceError = CreateDeviceHandle(deviceApi, ref deviceHandle, udid);
-		if (iDeviceError != 0)
+		iDeviceError error = CreateDeviceHandle(deviceApi, ref deviceHandle, udid);
+		if (error != iDeviceError.Success)
 		{
-			throw CreateException(FormatMessage(Module.av<string>(-1352341233), iDeviceError));
+			throw CreateException(FormatMessage(Module.av<string>(-1352341233), error));
 		}
 		deviceClosed = false;
 	}
@@ -155,10 +151,9 @@ internal class DeviceSession
 	{
 		if (!deviceClosed)
 		{
-			iDeviceHandle iDeviceHandle = deviceHandle;
-			if (iDeviceHandle != null)
+			if (deviceHandle != null)
 			{
-				DisposeHandle(iDeviceHandle);
+				DisposeHandle(deviceHandle);
 			}
 			deviceClosed = true;
 		}
@@ -186,12 +181,8 @@ internal class DeviceSession
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public void ReadLockdownValues(ref Dictionary<string, string> values)
 	{
-		LockdownError lockdownError = default(LockdownError);
 		PlistHandle plistHandle = default(PlistHandle);
-		PlistHandle plistHandle2 = default(PlistHandle);
 		string text = default(string);
-		ulong number = default(ulong);
-		PlistType plistType = default(PlistType);
 		if (lockdownApi == null)
 		{
 			throw CreateException(Module.aw<string>(359803412));
@@ -204,8 +195,8 @@ internal class DeviceSession
 		{
 			throw CreateException(Module.ax<string>(-2030314698));
 		}
-		lockdownError = GetLockdownValue(lockdownApi, lockdownClient, null, null, ref plistHandle);
-		if (lockdownError != 0)
+		LockdownError lockdownError = GetLockdownValue(lockdownApi, lockdownClient, null, null, ref plistHandle);
+		if (lockdownError != LockdownError.Success)
 		{
 			throw CreateException(FormatMessage(Module.ax<string>(-1313596300), lockdownError));
 		}
@@ -215,12 +206,12 @@ internal class DeviceSession
 		}
 		foreach (KeyValuePair<string, string> item in values.ToList())
 		{
-			plistHandle2 = GetDictItem(plistApi, plistHandle, item.Key);
-			plistType = GetNodeType(plistApi, plistHandle2);
+			PlistHandle node = GetDictItem(plistApi, plistHandle, item.Key);
+			PlistType plistType = GetNodeType(plistApi, node);
 			if (plistType == PlistType.Uint)
 			{
-				number = 0uL;
-				GetUintValue(plistApi, plistHandle2, ref number);
+				ulong number = 0;
+				GetUintValue(plistApi, node, ref number);
 				values[item.Key] = number.ToString();
 			}
 			else
@@ -229,7 +220,7 @@ internal class DeviceSession
 				{
 					throw CreateException(Module.ay<string>(495419230));
 				}
-				GetStringValue(plistApi, plistHandle2, ref text);
+				GetStringValue(plistApi, node, ref text);
 				values[item.Key] = text;
 			}
 		}
@@ -238,15 +229,9 @@ internal class DeviceSession
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public void ReadDiagnosticsInfo(ref Dictionary<string, string> values)
 	{
-		LockdownError lockdownError = default(LockdownError);
 		LockdownServiceDescriptorHandle lockdownServiceDescriptorHandle = default(LockdownServiceDescriptorHandle);
-		DiagnosticsRelayError diagnosticsRelayError = default(DiagnosticsRelayError);
 		DiagnosticsRelayClientHandle diagnosticsRelayClientHandle = default(DiagnosticsRelayClientHandle);
-		PlistHandle plistHandle = default(PlistHandle);
-		PlistHandle plistHandle5 = default(PlistHandle);
-		DiagnosticsRelayError diagnosticsRelayError2 = default(DiagnosticsRelayError);
-		PlistHandle plistHandle2 = default(PlistHandle);
-		PlistHandle plistHandle4 = default(PlistHandle);
+		PlistHandle response = default(PlistHandle);
 		string text = default(string);
 		if (lockdownApi == null)
 		{
@@ -268,66 +253,64 @@ internal class DeviceSession
 		{
 			throw CreateException(Module.ay<string>(309102648));
 		}
-		lockdownError = StartLockdownService(lockdownApi, lockdownClient, Module.aw<string>(1760772645), ref lockdownServiceDescriptorHandle);
-		if (lockdownError != 0)
+		LockdownError lockdownError = StartLockdownService(lockdownApi, lockdownClient, Module.aw<string>(1760772645), ref lockdownServiceDescriptorHandle);
+		if (lockdownError != LockdownError.Success)
 		{
 			throw CreateException(FormatMessage(Module.aw<string>(1445215511), lockdownError));
 		}
-		diagnosticsRelayError = NewDiagnosticsRelayClient(diagnosticsRelayApi, deviceHandle, lockdownServiceDescriptorHandle, ref diagnosticsRelayClientHandle);
+		DiagnosticsRelayError diagnosticsRelayError = NewDiagnosticsRelayClient(diagnosticsRelayApi, deviceHandle, lockdownServiceDescriptorHandle, ref diagnosticsRelayClientHandle);
 		if (lockdownServiceDescriptorHandle != null)
 		{
 			DisposeHandle(lockdownServiceDescriptorHandle);
 		}
-		if (diagnosticsRelayError != 0)
+		if (diagnosticsRelayError != DiagnosticsRelayError.Success)
 		{
 			throw CreateException(FormatMessage(Module.aw<string>(-872329962), diagnosticsRelayError));
 		}
-		plistHandle = NewPlistArray(plistApi);
+		PlistHandle keys = NewPlistArray(plistApi);
 		foreach (KeyValuePair<string, string> item in values)
 		{
-			AppendArrayItem(plistApi, plistHandle, NewPlistString(plistApi, item.Key));
+			AppendArrayItem(plistApi, keys, NewPlistString(plistApi, item.Key));
 		}
-		diagnosticsRelayError2 = QueryMobileGestalt(diagnosticsRelayApi, diagnosticsRelayClientHandle, plistHandle, ref plistHandle2);
+		DiagnosticsRelayError queryError = QueryMobileGestalt(diagnosticsRelayApi, diagnosticsRelayClientHandle, keys, ref response);
 		if (diagnosticsRelayClientHandle != null)
 		{
 			DisposeHandle(diagnosticsRelayClientHandle);
 		}
-		if (diagnosticsRelayError2 != 0)
+		if (queryError != DiagnosticsRelayError.Success)
 		{
-			throw CreateException(FormatMessage(Module.aw<string>(-108003643), diagnosticsRelayError2));
+			throw CreateException(FormatMessage(Module.aw<string>(-108003643), queryError));
 		}
-		if (GetNodeType(plistApi, plistHandle2) != PlistType.Dict)
+		if (GetNodeType(plistApi, response) != PlistType.Dict)
 		{
 			throw CreateException(Module.av<string>(1632331577));
 		}
-		plistHandle4 = GetDictItem(plistApi, plistHandle2, Module.aw<string>(-1054675045));
-		if (GetNodeType(plistApi, plistHandle4) != PlistType.Dict)
+		PlistHandle gestalt = GetDictItem(plistApi, response, Module.aw<string>(-1054675045));
+		if (GetNodeType(plistApi, gestalt) != PlistType.Dict)
 		{
 			throw CreateException(Module.av<string>(1146508924));
 		}
-		foreach (KeyValuePair<string, string> item2 in values.ToList())
+		foreach (KeyValuePair<string, string> item in values.ToList())
 		{
-			plistHandle5 = GetDictItem(plistApi, plistHandle4, item2.Key);
-			if (GetNodeType(plistApi, plistHandle5) != PlistType.String)
+			PlistHandle node = GetDictItem(plistApi, gestalt, item.Key);
+			if (GetNodeType(plistApi, node) != PlistType.String)
 			{
 				throw CreateException(Module.av<string>(-1759316808));
 			}
-			GetStringValue(plistApi, plistHandle5, ref text);
-			values[item2.Key] = text;
+			GetStringValue(plistApi, node, ref text);
+			values[item.Key] = text;
 		}
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public void StartService()
 	{
-		LockdownError lockdownError = default(LockdownError);
 		LockdownServiceDescriptorHandle lockdownServiceDescriptorHandle = default(LockdownServiceDescriptorHandle);
-		ServiceError serviceError = default(ServiceError);
 		if (serviceApi == null)
 		{
 			throw CreateException(Module.aw<string>(-192082662));
 		}
-		if (OpenLockdownClient() != 0)
+		if (OpenLockdownClient() != LockdownError.Success)
 		{
 			throw CreateException(Module.aw<string>(1943117728));
 		}
@@ -335,17 +318,17 @@ internal class DeviceSession
 		{
 			throw CreateException(Module.av<string>(1119178366));
 		}
-		lockdownError = StartLockdownService(lockdownApi, lockdownClient, Module.aw<string>(-980975497), ref lockdownServiceDescriptorHandle);
-		if (lockdownError != 0)
+		LockdownError lockdownError = StartLockdownService(lockdownApi, lockdownClient, Module.aw<string>(-980975497), ref lockdownServiceDescriptorHandle);
+		if (lockdownError != LockdownError.Success)
 		{
 			throw CreateException(FormatMessage(Module.aw<string>(-374427745), lockdownError));
 		}
-		serviceError = NewServiceClient(serviceApi, deviceHandle, lockdownServiceDescriptorHandle, ref serviceClient);
+		ServiceError serviceError = NewServiceClient(serviceApi, deviceHandle, lockdownServiceDescriptorHandle, ref serviceClient);
 		if (lockdownServiceDescriptorHandle != null)
 		{
 			DisposeHandle(lockdownServiceDescriptorHandle);
 		}
-		if (serviceError != 0)
+		if (serviceError != ServiceError.Success)
 		{
 			throw CreateException(FormatMessage(Module.ay<string>(547634361), serviceError));
 		}
@@ -372,10 +355,9 @@ internal class DeviceSession
 	{
 		if (!serviceClosed)
 		{
-			ServiceClientHandle serviceClientHandle = serviceClient;
-			if (serviceClientHandle != null)
+			if (serviceClient != null)
 			{
-				DisposeHandle(serviceClientHandle);
+				DisposeHandle(serviceClient);
 			}
 			serviceClosed = true;
 		}
@@ -385,10 +367,9 @@ internal class DeviceSession
 	{
 		if (!afcClosed)
 		{
-			AfcClientHandle afcClientHandle = afcClient;
-			if (afcClientHandle != null)
+			if (afcClient != null)
 			{
-				DisposeHandle(afcClientHandle);
+				DisposeHandle(afcClient);
 			}
 			afcClosed = true;
 		}
@@ -398,10 +379,9 @@ internal class DeviceSession
 	{
 		if (!lockdownClosed)
 		{
-			LockdownClientHandle lockdownClientHandle = lockdownClient;
-			if (lockdownClientHandle != null)
+			if (lockdownClient != null)
 			{
-				DisposeHandle(lockdownClientHandle);
+				DisposeHandle(lockdownClient);
 			}
 			lockdownClosed = true;
 		}
@@ -410,9 +390,7 @@ internal class DeviceSession
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public ReadOnlyCollection<string> ListDirectory()
 	{
-		LockdownError lockdownError = default(LockdownError);
 		LockdownServiceDescriptorHandle lockdownServiceDescriptorHandle = default(LockdownServiceDescriptorHandle);
-		AfcError afcError = default(AfcError);
 		ReadOnlyCollection<string> entries = default(ReadOnlyCollection<string>);
 		if (lockdownApi == null)
 		{
@@ -430,17 +408,17 @@ internal class DeviceSession
 		{
 			throw CreateException(Module.ay<string>(309102648));
 		}
-		lockdownError = StartLockdownService(lockdownApi, lockdownClient, Module.av<string>(-365620151), ref lockdownServiceDescriptorHandle);
-		if (lockdownError != 0)
+		LockdownError lockdownError = StartLockdownService(lockdownApi, lockdownClient, Module.av<string>(-365620151), ref lockdownServiceDescriptorHandle);
+		if (lockdownError != LockdownError.Success)
 		{
 			throw CreateException(FormatMessage(Module.av<string>(-1777537180), lockdownError));
 		}
-		afcError = NewAfcClient(afcApi, deviceHandle, lockdownServiceDescriptorHandle, ref afcClient);
+		AfcError afcError = NewAfcClient(afcApi, deviceHandle, lockdownServiceDescriptorHandle, ref afcClient);
 		if (lockdownServiceDescriptorHandle != null)
 		{
 			DisposeHandle(lockdownServiceDescriptorHandle);
 		}
-		if (afcError != 0)
+		if (afcError != AfcError.Success)
 		{
 			throw CreateException(FormatMessage(Module.ax<string>(-109986867), afcError));
 		}
@@ -452,7 +430,7 @@ internal class DeviceSession
 		}
 		if (entries != null)
 		{
-			return new ReadOnlyCollection<string>(entries.Where((string name) => name.ToLower().Contains(Module.az<string>(1186748326))).ToList());
+			return new ReadOnlyCollection<string>(entries.Where(name => name.ToLower().Contains(Module.az<string>(1186748326))).ToList());
 		}
 		return new ReadOnlyCollection<string>(new List<string>());
 	}
@@ -460,7 +438,6 @@ internal class DeviceSession
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public ReadOnlyCollection<string> GetFileInfo(string path)
 	{
-		AfcError afcError = default(AfcError);
 		ReadOnlyCollection<string> info = default(ReadOnlyCollection<string>);
 		if (afcApi == null)
 		{
@@ -470,8 +447,8 @@ internal class DeviceSession
 		{
 			throw CreateException(Module.aw<string>(1687073097));
 		}
-		afcError = FetchFileInfo(afcApi, afcClient, path, ref info);
-		if (afcError != 0)
+		AfcError afcError = FetchFileInfo(afcApi, afcClient, path, ref info);
+		if (afcError != AfcError.Success)
 		{
 			throw CreateException(FormatMessage(Module.az<string>(-49441174), afcError));
 		}
@@ -481,14 +458,6 @@ internal class DeviceSession
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public byte[] ReadFile(string path, uint size)
 	{
-		ulong fileHandle = default(ulong);
-		uint bytesRead = default(uint);
-		byte[] result = default(byte[]);
-		AfcError afcError = default(AfcError);
-		AfcError afcError2 = default(AfcError);
-		AfcError afcError3 = default(AfcError);
-		AfcError afcError4 = default(AfcError);
-		AfcError afcError5 = default(AfcError);
 		if (afcApi == null)
 		{
 			throw CreateException(Module.ax<string>(537196928));
@@ -497,33 +466,33 @@ internal class DeviceSession
 		{
 			throw CreateException(Module.ay<string>(-1534691352));
 		}
-		fileHandle = 0uL;
-		bytesRead = 0u;
-		result = new byte[(int)size];
-		afcError = OpenAfcFile(afcApi, afcClient, path, AfcFileMode.FopenRdonly, ref fileHandle);
-		if (afcError != 0)
+		ulong fileHandle = 0;
+		uint bytesRead = 0;
+		byte[] result = new byte[size];
+		AfcError openError = OpenAfcFile(afcApi, afcClient, path, AfcFileMode.FopenRdonly, ref fileHandle);
+		if (openError != AfcError.Success)
 		{
-			throw CreateException(FormatTwoArgs(Module.av<string>(-855997897), path, afcError));
+			throw CreateException(FormatTwoArgs(Module.av<string>(-855997897), path, openError));
 		}
-		afcError2 = LockAfcFile(afcApi, afcClient, fileHandle, AfcLockOp.LockEx);
-		if (afcError2 != 0)
+		AfcError lockError = LockAfcFile(afcApi, afcClient, fileHandle, AfcLockOp.LockEx);
+		if (lockError != AfcError.Success)
 		{
-			throw CreateException(FormatTwoArgs(Module.ay<string>(-495949973), path, afcError2));
+			throw CreateException(FormatTwoArgs(Module.ay<string>(-495949973), path, lockError));
 		}
-		afcError3 = ReadAfcFile(afcApi, afcClient, fileHandle, result, size, ref bytesRead);
-		if (afcError3 != 0)
+		AfcError readError = ReadAfcFile(afcApi, afcClient, fileHandle, result, size, ref bytesRead);
+		if (readError != AfcError.Success)
 		{
-			throw CreateException(FormatTwoArgs(Module.az<string>(-250206641), path, afcError3));
+			throw CreateException(FormatTwoArgs(Module.az<string>(-250206641), path, readError));
 		}
-		afcError4 = LockAfcFile(afcApi, afcClient, fileHandle, AfcLockOp.LockUn);
-		if (afcError4 != 0)
+		AfcError unlockError = LockAfcFile(afcApi, afcClient, fileHandle, AfcLockOp.LockUn);
+		if (unlockError != AfcError.Success)
 		{
-			throw CreateException(FormatTwoArgs(Module.az<string>(-1418688931), path, afcError4));
+			throw CreateException(FormatTwoArgs(Module.az<string>(-1418688931), path, unlockError));
 		}
-		afcError5 = CloseAfcFile(afcApi, afcClient, fileHandle);
-		if (afcError5 != 0)
+		AfcError closeError = CloseAfcFile(afcApi, afcClient, fileHandle);
+		if (closeError != AfcError.Success)
 		{
-			throw CreateException(FormatTwoArgs(Module.ay<string>(491633649), path, afcError5));
+			throw CreateException(FormatTwoArgs(Module.ay<string>(491633649), path, closeError));
 		}
 		if (bytesRead == result.Length)
 		{
@@ -535,7 +504,6 @@ internal class DeviceSession
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public void RemovePath(string path)
 	{
-		AfcError afcError = default(AfcError);
 		if (afcApi == null)
 		{
 			throw CreateException(Module.aw<string>(242499478));
@@ -544,8 +512,8 @@ internal class DeviceSession
 		{
 			throw CreateException(Module.az<string>(927303277));
 		}
-		afcError = RemoveAfcPath(afcApi, afcClient, path);
-		if (afcError != 0)
+		AfcError afcError = RemoveAfcPath(afcApi, afcClient, path);
+		if (afcError != AfcError.Success)
 		{
 			throw CreateException(FormatTwoArgs(Module.av<string>(-1608998739), path, afcError));
 		}
