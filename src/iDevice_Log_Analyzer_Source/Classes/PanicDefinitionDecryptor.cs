@@ -10,7 +10,6 @@ internal static class PanicDefinitionDecryptor
 {
     public static List<PanicDefinition> DecryptPanicDefinitions(List<PanicDefinition> definitions)
     {
-        PanicDefinition current;
         try
         {
             RSACryptoServiceProvider rsa = CreateRsaProvider();
@@ -20,9 +19,8 @@ internal static class PanicDefinitionDecryptor
 
                 foreach (PanicDefinition definition in definitions)
                 {
-                    current = definition;
-                    current.Needle = RsaDecrypt(rsa, current.Needle, false);
-                    current.Definition = RsaDecrypt(rsa, current.Definition, false);
+                    definition.Needle = RsaDecrypt(rsa, definition.Needle, false);
+                    definition.Definition = RsaDecrypt(rsa, definition.Definition, false);
                 }
 
                 return definitions;
@@ -44,7 +42,7 @@ internal static class PanicDefinitionDecryptor
     {
         try
         {
-            string resourceName = GetOwnAssembly().GetManifestResourceNames().Single((name) => name.EndsWith("." + "iPhone-panics" + ".data"));
+            string resourceName = GetOwnAssembly().GetManifestResourceNames().Single((name) => name.EndsWith(".iPhone-panics.data"));
             Stream dataStream = GetOwnAssembly().GetManifestResourceStream(resourceName);
             byte[] encryptedData;
             try
@@ -60,7 +58,7 @@ internal static class PanicDefinitionDecryptor
             }
 
             using Rijndael rijndael = Rijndael.Create();
-            resourceName = GetOwnAssembly().GetManifestResourceNames().Single((name) => name.EndsWith("." + "iPhone-panics" + ".Key"));
+            resourceName = GetOwnAssembly().GetManifestResourceNames().Single((name) => name.EndsWith(".iPhone-panics.Key"));
             Stream keyStream = GetOwnAssembly().GetManifestResourceStream(resourceName);
             
             MemoryStream keyBuffer;
@@ -77,7 +75,7 @@ internal static class PanicDefinitionDecryptor
             }
 
             SetKey(rijndael, keyBuffer.ToArray());
-            resourceName = GetOwnAssembly().GetManifestResourceNames().Single((name) => name.EndsWith("." + "iPhone-panics" + ".IV"));
+            resourceName = GetOwnAssembly().GetManifestResourceNames().Single((name) => name.EndsWith(".iPhone-panics.IV"));
             Stream ivStream = GetOwnAssembly().GetManifestResourceStream(resourceName);
             MemoryStream ivBuffer;
             try
@@ -101,8 +99,7 @@ internal static class PanicDefinitionDecryptor
                 try
                 {
                     using StreamReader reader = CreateReader(cryptoStream);
-                    string keyXml = ReadAllText(reader);
-                    return keyXml;
+                    return ReadAllText(reader);
                 }
                 finally
                 {

@@ -15,7 +15,7 @@ internal class PanicDefinitionQuery
         try
         {
             var builder = CreateConnectionStringBuilder();
-            SetDataSource(builder, CombinePath(GetCurrentDirectoryPath(), Path.DirectorySeparatorChar + "iPhone-panics" + ".sqlite3"));
+            SetDataSource(builder, CombinePath(GetCurrentDirectoryPath(), Path.DirectorySeparatorChar + "iPhone-panics.sqlite3"));
             SetVersion(builder, 3);
             SetDefaultTimeout(builder, 5000);
             SetFailIfMissing(builder, true);
